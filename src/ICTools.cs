@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; attaching it adds no behaviour to a GameObject.
+/// </summary>
+public class ICTools : MonoBehaviour {
+	
+}
