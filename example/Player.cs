@@ -73,11 +73,13 @@ public class Player
                 if (words.Length != 2) return "usage: tap <path> | tap <x> <y>";
                 GameObject target = FindPath(words[1]);
                 if (target == null) return "no object at " + words[1];
+                if (!target.activeInHierarchy) return "not on the screen: " + words[1];
                 return Tap(target.transform.position, target);
             case "drag":
                 if (words.Length != 4 || !TryPoint(words[2], words[3], out Vector3 to)) return "usage: drag <path> <x> <y>";
                 GameObject dragged = FindPath(words[1]);
                 if (dragged == null) return "no object at " + words[1];
+                if (!dragged.activeInHierarchy) return "not on the screen: " + words[1];
                 Drag(dragged, to);
                 return null;
             case "press":
@@ -109,17 +111,16 @@ public class Player
         return ok;
     }
 
-    /// <summary>A path from a root object ("Town/Buildings/Farm1"), or the name of any object.</summary>
+    /// <summary>A path of names ("Town/Buildings/Farm1", "Nest1/DragonReady"); it starts at a root object or at any object.</summary>
     public static GameObject FindPath(string path)
     {
         string[] parts = path.Split('/');
-        GameObject found = Island.Roots.FirstOrDefault(r => r.name == parts[0]);
+        GameObject found = Island.Roots.FirstOrDefault(r => r.name == parts[0]) ?? Island.Roots.SelectMany(All).FirstOrDefault(go => go.name == parts[0]);
         for (int i = 1; i < parts.Length && found != null; i++)
         {
             found = Children(found).FirstOrDefault(c => c.name == parts[i]);
         }
-        if (found != null || parts.Length > 1) return found;
-        return Island.Roots.SelectMany(All).FirstOrDefault(go => go.name == path);
+        return found;
     }
 
     private static IEnumerable<GameObject> Children(GameObject go)

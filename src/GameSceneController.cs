@@ -267,7 +267,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     }
 
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
 
 
 
@@ -317,7 +317,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -407,7 +407,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -496,7 +496,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -587,7 +587,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -677,7 +677,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -769,7 +769,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -858,7 +858,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
@@ -946,7 +946,7 @@ public class GameSceneController : Singleton<GameSceneController>
                                     GameSceneController.Instance.camControll.transform.DOMove(new Vector3(GameSceneController.Instance.ObjCheck.transform.position.x, GameSceneController.Instance.ObjCheck.transform.position.y, -10f), 0.5f).SetEase(Ease.InSine).OnComplete(GameSceneController.Instance.EndMoveCamera);
                                     GameSceneController.Instance.checkShowUI(GameSceneController.Instance.ObjCheck.name.Substring(0, 4));
 
-                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Town>().OnClicked;
+                                    GameSceneController.Instance.ObjCheck.GetComponent<SpriteRenderer>().sprite = GameSceneController.Instance.ObjCheck.GetComponent<Habitats>().Onclicked;
 
                                     GameObject objCamera = GameObject.Find("Main Camera");
                                     objCamera.transform.GetChild(1).gameObject.SetActive(true);
