@@ -33,7 +33,7 @@ public class Load : Singleton<Load>
     public void LoadDataGame()
     {
         // LOAD player reset prefs
-        float hasExperienced = PlayerPrefs.GetInt("hasExperienced");
+        game.hasExperienced = PlayerPrefs.GetFloat("hasExperienced");
 
         // LOAD Stats
         game.level = PlayerPrefs.GetInt("Level");
