@@ -192,7 +192,7 @@ public class Player
     private void Pinch(float pixels)
     {
         float centreX = UnityEngine.Screen.width / 2f, centreY = UnityEngine.Screen.height / 2f;
-        float gap = 400f + Math.Max(0, -pixels);
+        float gap = 200f + Math.Abs(pixels);
         float step = pixels / Steps / 2;
         EventSystem.pointerOnUI = false;
         for (int i = 0; i <= Steps + 1; i++)
