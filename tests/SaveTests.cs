@@ -1,0 +1,58 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 15 and 16: quit and save, restart and restore.</summary>
+public class SaveTests : Play
+{
+    private void PlayToLevelTwoAndQuit()
+    {
+        for (int i = 0; i < 5; i++) Do("press GameManager.CreatExperience Nest");
+        Do("wait 0.1", "press UiControl.OpenShop", "press ShopManager.OpenPnAll 1", "press ShopManager.OnDialogTown 0",
+            "press ShopManager.OnclickBuyItem", "wait 0.5", "drag RedRockHabitat2 -5 -3.5", "press UiControl.OkButton", "tap 1 -3.5",
+            "press UiControl.OpenShop", "press ShopManager.OnDialogDragons 0", "press ShopManager.OnclickBuyItem", "wait 80",
+            "tap Nest1/DragonReady", "press GameSceneController.ShowDragon 0", "wait 1.5", "tap 1 -3.5",
+            "tap Farm1", "press UiControl.MakeFood", "press UiControl.FoodSelect 0", "wait 5", "tap 1 -3.5",
+            "tap Tree1", "press UiControl.RiuButton", "wait 5", "tap 1 -3.5", "key Escape");
+    }
+
+    [Fact]
+    public void EscapeSavesEverythingAndQuits()
+    {
+        PlayToLevelTwoAndQuit();
+        Assert.True(player.Ended);
+        Engine.Reset();
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(20, PlayerPrefs.GetInt("coinsilver"));
+        Assert.Equal("True", PlayerPrefs.GetString("habitat1enable"));
+        Assert.Equal("True", PlayerPrefs.GetString("habitat0dragonenableRR2"));
+        Assert.Equal(-3.5f, PlayerPrefs.GetFloat("habitat1posY"));
+        Assert.Equal(20, PlayerPrefs.GetInt("buildling0timeRemaining"));
+        Assert.Equal("True", PlayerPrefs.GetString("plant0timeRuning"));
+        Assert.True(File.Exists(Path.Combine(SaveFolder, "PlayerPrefs.json")));
+    }
+
+    [Fact]
+    public void ASavedGameComesBackAndRunsOn()
+    {
+        PlayToLevelTwoAndQuit();
+        player = new Player();
+        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.30", Screen("hud"));
+        Assert.Equal("(-5.00, -3.50), RedRock", Screen("map Habitats/RedRockHabitat2"));
+        Assert.Equal("(-5.00, 2.00), RedRock, Dragon2 (Dragon Fire)", Screen("map Habitats/RedRockHabitat1"));
+        Assert.Equal("(-3.00, 4.00), Tree, half-transparent", Screen("map Ground/Trees/Tree1"));
+        Assert.Equal(100, Game.hasExperienced);
+        Do("wait 25.1");
+        Assert.Equal("(0.00, 2.00), Farm, FoodReady", Screen("map Buildings/Farm1"));
+        Assert.Null(Screen("map Ground/Trees/Tree1"));
+        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.40", Screen("hud"));
+    }
+
+    [Fact]
+    public void AGameSavedAtLevelOneStartsAfresh()
+    {
+        Do("press GameManager.CreatExperience Nest", "key Escape");
+        player = new Player();
+        Assert.Equal("level 1, gold 500, silver 1000, food 50, exp bar 0.00", Screen("hud"));
+    }
+}
