@@ -1,0 +1,104 @@
+using System.IO;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Jobs 18 to 22: parts called by code rather than by taps.</summary>
+public class CodeTests : Play
+{
+    private static Plan Progress { get { return Find("ProgressPanel").GetComponent<Plan>(); } }
+
+    [Fact]
+    public void TheProgressPanelCountsDownOnceASecond()
+    {
+        Progress.FruitTree(Find("Tree1"), 120, 600, 5);
+        Engine.Frame();
+        Assert.Equal("Tree1 00:02:00 bar 0.80", Screen("progress"));
+        Do("wait 1");
+        Assert.Equal("00:01:59", Progress.timeEnd.text);
+        Assert.Equal(1 - 119f / 600, Progress.imgProcess.fillAmount, 5);
+    }
+
+    [Fact]
+    public void HabitatAndTownShowNullWhenNotRunning()
+    {
+        Progress.Town(Find("Farm1"), 30, "Impruberries", 30, 5, false);
+        Assert.Equal("Farm1 Null bar 1.00", Screen("progress"));
+        Progress.Habitat(Find("RedRockHabitat1"), 30, "Red Rock", 60, 5, true);
+        Engine.Frame();
+        Assert.Equal("Red Rock 00:00:30 bar 0.50", Screen("progress"));
+    }
+
+    [Fact]
+    public void FinishTakesTheGoldPriceOnceWhenThereIsEnough()
+    {
+        Progress.FruitTree(Find("Tree1"), 120, 600, 600);
+        Progress.Finish();
+        Assert.Equal(500, Game.coinGold);
+        Progress.FruitTree(Find("Tree1"), 120, 600, 5);
+        Progress.Finish();
+        Progress.Finish();
+        Assert.Equal(495, Game.coinGold);
+    }
+
+    [Fact]
+    public void TheGameListIsWrittenAsXmlAndReadBack()
+    {
+        SaveLoadGame.savedGames.Clear();
+        DataGame.current = new DataGame();
+        DataGame.current.RedRock.name = "Red Rock";
+        DataGame.current.RedRock.countDragons = 2;
+        SaveLoadGame.Save();
+        SaveLoadGame.Save();
+        SaveLoadGame.savedGames.Clear();
+        SaveLoadGame.Load();
+        Assert.Equal(2, SaveLoadGame.savedGames.Count);
+        Assert.Equal("Red Rock", SaveLoadGame.savedGames[1].RedRock.name);
+        Assert.Equal(2, SaveLoadGame.savedGames[1].RedRock.countDragons);
+        Assert.Contains("<GreenGraves>", File.ReadAllText(Path.Combine(SaveFolder, "savedGames.gd")));
+    }
+
+    [Fact]
+    public void ActorsAreSavedAsXmlAndCopiedBackOnLoad()
+    {
+        string path = Path.Combine(SaveFolder, "actors.xml");
+        Actor actor = new GameObject("Nest", typeof(Actor)).GetComponent<Actor>();
+        Actor disabled = new GameObject("Other", typeof(Actor)).GetComponent<Actor>();
+        disabled.enabled = false;
+        actor.transform.position = new Vector3(1, 2, 3);
+        actor.countDragons = 2;
+        actor.typeDragon1 = "DragonFire";
+        SaveData.Save(path);
+        string xml = File.ReadAllText(path);
+        Assert.Contains("<ActorCollection", xml);
+        Assert.Contains("<Actor Name=\"RedRock\">", xml);
+        Assert.Contains("<PosY>2</PosY>", xml);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(xml, "<Actor "));
+        actor.countDragons = 0;
+        actor.transform.position = new Vector3(0, 0, 0);
+        SaveData.Load(path);
+        Assert.Equal(2, actor.countDragons);
+        Assert.Equal(2f, actor.transform.position.y);
+        Assert.Equal("DragonFire", SaveData.actorContainer.actors[0].typeDragon1);
+    }
+
+    [Fact]
+    public void TheMainMenuFindsItsScrollViewAndHidesTheMoveMarker()
+    {
+        Assert.Same(Find("MainMenu").GetComponent<MainMenuManager>(), MainMenuManager.Instance);
+        object scroll = typeof(MainMenuManager).GetField("scroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(MainMenuManager.Instance);
+        Assert.Same(Find("ScrollView").GetComponent<ScrollRect>(), scroll);
+        Assert.False(Find("ItemMoveMarker").activeSelf);
+    }
+
+    [Fact]
+    public void ComponentTypeTestAcceptsTheTypeAndItsSubclasses()
+    {
+        Component label = Find("NameLabel").GetComponent<Text>();
+        Assert.True(label.IsSameOrSubclassOf<Text>());
+        Assert.True(label.IsSameOrSubclassOf<Behaviour>());
+        Assert.False(label.IsSameOrSubclassOf<Image>());
+        Assert.False(((Component)null).IsSameOrSubclassOf<Text>());
+    }
+}
