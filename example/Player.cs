@@ -71,17 +71,13 @@ public class Player
             case "tap":
                 if (words.Length == 3 && TryPoint(words[1], words[2], out Vector3 point)) return Tap(point, null);
                 if (words.Length != 2) return "usage: tap <path> | tap <x> <y>";
-                GameObject target = FindPath(words[1]);
-                if (target == null) return "no object at " + words[1];
-                if (!target.activeInHierarchy) return "not on the screen: " + words[1];
-                return Tap(target.transform.position, target);
+                GameObject target = FindShown(words[1], out string missing);
+                return target == null ? missing : Tap(target.transform.position, target);
             case "drag":
                 if (words.Length != 4 || !TryPoint(words[2], words[3], out Vector3 to)) return "usage: drag <path> <x> <y>";
-                GameObject dragged = FindPath(words[1]);
-                if (dragged == null) return "no object at " + words[1];
-                if (!dragged.activeInHierarchy) return "not on the screen: " + words[1];
-                Drag(dragged, to);
-                return null;
+                GameObject dragged = FindShown(words[1], out string absent);
+                if (dragged != null) Drag(dragged, to);
+                return absent;
             case "press":
                 return Press(words);
             case "pan":
@@ -121,6 +117,14 @@ public class Player
             found = Children(found).FirstOrDefault(c => c.name == parts[i]);
         }
         return found;
+    }
+
+    /// <summary>The object at the path when it is on the screen; else null and the line saying why.</summary>
+    private static GameObject FindShown(string path, out string error)
+    {
+        GameObject found = FindPath(path);
+        error = found == null ? "no object at " + path : !found.activeInHierarchy ? "not on the screen: " + path : null;
+        return error == null ? found : null;
     }
 
     private static IEnumerable<GameObject> Children(GameObject go)
@@ -214,8 +218,9 @@ public class Player
         string[] name = words.Length >= 2 ? words[1].Split('.') : new string[0];
         if (name.Length != 2 || words.Length > 3) return "usage: press <Component>.<Method> [arg]";
         Type type = typeof(GameManager).Assembly.GetType(name[0]);
+        MethodInfo getComponent = type == null ? null : typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type);
         Component component = type == null ? null : Island.Roots.SelectMany(All)
-            .Select(go => (Component)typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null))
+            .Select(go => (Component)getComponent.Invoke(go, null))
             .FirstOrDefault(c => c != null);
         if (component == null) return "no component " + name[0] + " in the scene";
         MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == name[1] && m.GetParameters().Length == words.Length - 2);

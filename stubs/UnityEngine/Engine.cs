@@ -142,7 +142,7 @@ namespace UnityEngine
         internal static void ActiveChanged(GameObject root, bool nowActive)
         {
             if (loading) return;
-            foreach (GameObject go in Subtree(root, nowActive))
+            foreach (GameObject go in Subtree(root))
             {
                 foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToList())
                 {
@@ -160,13 +160,13 @@ namespace UnityEngine
         }
 
         /// <summary>The object and the descendants whose own flag lets the change reach them.</summary>
-        private static IEnumerable<GameObject> Subtree(GameObject go, bool nowActive)
+        private static IEnumerable<GameObject> Subtree(GameObject go)
         {
             yield return go;
             foreach (Transform child in go.transform)
             {
                 if (!child.gameObject.activeSelf) continue;
-                foreach (GameObject inner in Subtree(child.gameObject, nowActive)) yield return inner;
+                foreach (GameObject inner in Subtree(child.gameObject)) yield return inner;
             }
         }
 
