@@ -141,8 +141,8 @@ public static class Island
         GameObject buildings = Make("Buildings", town, true);
         var buildingPool = new (string name, float x, float y, bool active)[]
         {
-            ("Farm1", 0, 2, true), ("Farm2", 2, 2, false), ("LargeFarm1", 0, 5, false), ("Nest1", 0, -1, true),
-            ("Nest2", 2, -1, false), ("BreedingDen1", 2, 5, false), ("EvocationTemple1", -2, 5, false),
+            ("FarmLand1", 0, 2, true), ("FarmLand2", 2, 2, false), ("LargeFarm1", 0, 5, false), ("NestSite1", 0, -1, true),
+            ("NestSite2", 2, -1, false), ("BreedingDen1", 2, 5, false), ("EvocationTemple1", -2, 5, false),
         };
         foreach (var b in buildingPool)
         {
@@ -150,9 +150,9 @@ public static class Island
             GameObject building = MapObject(b.name, buildings, b.active, 1.5f, typeof(Town), kind).At(b.x, b.y);
             Make("Progress", building, false, typeof(SpriteRenderer));
             if (kind.Contains("Farm")) Marker("FoodReady", building, false);
-            else if (kind == "Nest") Make("Egg", building, false, typeof(SpriteRenderer));
+            else if (kind.Contains("Nest")) Make("Egg", building, false, typeof(SpriteRenderer));
             else Make("Placeholder", building, false);
-            if (kind == "Nest") Marker("DragonReady", building, false);
+            if (kind.Contains("Nest")) Marker("DragonReady", building, false);
             else Make("Placeholder", building, false);
             MoveMarkers(building, 1.5f);
             building.GetComponent<Town>().nonClick = new Sprite(kind);

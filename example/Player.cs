@@ -107,7 +107,7 @@ public class Player
         return ok;
     }
 
-    /// <summary>A path of names ("Town/Buildings/Farm1", "Nest1/DragonReady"); it starts at a root object or at any object.</summary>
+    /// <summary>A path of names ("Town/Buildings/FarmLand1", "NestSite1/DragonReady"); it starts at a root object or at any object.</summary>
     public static GameObject FindPath(string path)
     {
         string[] parts = path.Split('/');

@@ -1,6 +1,6 @@
-// Stand-in for Unity's UI package: UnityEngine.UI (Text, Image, Button, ScrollRect) and
-// UnityEngine.EventSystems (EventSystem). Nothing is drawn; the components hold what the screen
-// would show.
+// Stand-in for Unity's UI package: UnityEngine.UI (Text, Image, Button, ScrollRect),
+// UnityEngine.EventSystems (EventSystem) and UnityEngine.SceneManagement. Nothing is drawn; the
+// components hold what the screen would show.
 using UnityEngine;
 
 namespace UnityEngine.UI

@@ -23,8 +23,8 @@ public class CodeTests : Play
     [Fact]
     public void HabitatAndTownShowNullWhenNotRunning()
     {
-        Progress.Town(Find("Farm1"), 30, "Impruberries", 30, 5, false);
-        Assert.Equal("Farm1 Null bar 1.00", Screen("progress"));
+        Progress.Town(Find("FarmLand1"), 30, "Impruberries", 30, 5, false);
+        Assert.Equal("FarmLand1 Null bar 1.00", Screen("progress"));
         Progress.Habitat(Find("RedRockHabitat1"), 30, "Red Rock", 60, 5, true);
         Engine.Frame();
         Assert.Equal("Red Rock 00:00:30 bar 0.50", Screen("progress"));

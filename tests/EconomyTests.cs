@@ -78,7 +78,7 @@ public class EconomyTests : Play
     {
         Do("press UiControl.OpenShop", "press ShopManager.OnDialogBuilding 0", "press ShopManager.OnclickBuyItem", "wait 0.1");
         Assert.Equal("level 1, gold 500, silver 400, food 50, exp bar 0.10", Screen("hud"));
-        Assert.Equal("(2.00, 2.00), Farm clicked, half-transparent", Screen("map Buildings/Farm2"));
+        Assert.Equal("(2.00, 2.00), FarmLand clicked, half-transparent", Screen("map Buildings/FarmLand2"));
         Assert.Equal("9", Screen("buttons"));
         Assert.Null(Screen("shop"));
         Assert.True(Ui.isCheckUI);
@@ -107,7 +107,7 @@ public class EconomyTests : Play
         ShopManager.Instance.checkTypeDecors = 1;
         Do("press ShopManager.CheckHaibitats", "press ShopManager.CheckBuildings", "press ShopManager.CheckDecors");
         Assert.True(Find("YellowPlateau1").activeSelf);
-        Assert.True(Find("Nest2").activeSelf);
+        Assert.True(Find("NestSite2").activeSelf);
         Assert.True(Find("DiamondBanner1").activeSelf);
         Assert.Equal("level 1, gold 500, silver 1000, food 50, exp bar 0.00", Screen("hud"));
     }

@@ -8,17 +8,17 @@ public class MapTests : Play
     [Fact]
     public void TappingABuildingSelectsItAndEmptyGroundClearsIt()
     {
-        Do("tap Farm1", "wait 0.5");
+        Do("tap FarmLand1", "wait 0.5");
         Assert.Equal("\"Farm\"", Screen("name"));
         Assert.Equal("2 3 4 8", Screen("buttons"));
-        Assert.Equal("(0.00, 2.00), Farm clicked", Screen("map Buildings/Farm1"));
+        Assert.Equal("(0.00, 2.00), FarmLand clicked", Screen("map Buildings/FarmLand1"));
         Assert.Equal("(0.00, 2.00) size 5.00", Screen("camera"));
         Do("press UiControl.Show_pnInfor true");
         Assert.StartsWith("Farm: \"Dragons require a specialized diet", Screen("info panel"));
         Do("press UiControl.Show_pnInfor false", "tap -3 1");
         Assert.Equal("\"\"", Screen("name"));
         Assert.Equal("0 1", Screen("buttons"));
-        Assert.Equal("(0.00, 2.00), Farm", Screen("map Buildings/Farm1"));
+        Assert.Equal("(0.00, 2.00), FarmLand", Screen("map Buildings/FarmLand1"));
     }
 
     [Fact]
@@ -29,7 +29,7 @@ public class MapTests : Play
         Assert.Equal("2 3 4 5 12 14", Screen("buttons"));
         Assert.Equal("\"Red Rock\"", Screen("name"));
         Assert.Equal("level 1, Dragon Fire", Screen("button 14"));
-        Do("tap Nest1");
+        Do("tap NestSite1");
         Assert.Equal("3 4 5", Screen("buttons"));
         Assert.StartsWith("(-5.00, 2.00), RedRock,", Screen("map Habitats/RedRockHabitat1"));
         Find("FireBanner1").SetActive(true);
@@ -41,7 +41,7 @@ public class MapTests : Play
     [Fact]
     public void NothingIsSelectedWhileAPanelHoldsTheScreen()
     {
-        Do("tap Farm1", "wait 0.5", "press UiControl.Show_pnInfor true", "tap RedRockHabitat1", "tap -3 1");
+        Do("tap FarmLand1", "wait 0.5", "press UiControl.Show_pnInfor true", "tap RedRockHabitat1", "tap -3 1");
         Assert.Equal("\"Farm\"", Screen("name"));
         Assert.Equal("(-5.00, 2.00), RedRock", Screen("map Habitats/RedRockHabitat1"));
     }

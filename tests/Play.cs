@@ -39,10 +39,14 @@ public abstract class Play : IDisposable
         return Player.FindPath(path);
     }
 
+    /// <summary>Fails the test when a script exception reached log.txt.</summary>
     public void Dispose()
     {
         Engine.Reset();
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", null);
+        string log = Path.Combine(SaveFolder, "log.txt");
+        string text = File.Exists(log) ? File.ReadAllText(log) : string.Empty;
         if (Directory.Exists(SaveFolder)) Directory.Delete(SaveFolder, true);
+        Assert.DoesNotContain("Exception", text);
     }
 }

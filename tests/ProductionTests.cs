@@ -7,42 +7,42 @@ public class ProductionTests : Play
     [Fact]
     public void AFarmGrowsFoodThatATapCollects()
     {
-        Do("tap Farm1", "press UiControl.MakeFood", "press UiControl.FoodSelect 0", "wait 2.1");
+        Do("tap FarmLand1", "press UiControl.MakeFood", "press UiControl.FoodSelect 0", "wait 2.1");
         Assert.Equal("Impruberries 00:28", Screen("timer"));
         Assert.Equal(970, Game.coinSilver);
         Do("wait 28.9");
         Assert.Null(Screen("timer"));
-        Assert.Equal("(0.00, 2.00), Farm clicked, FoodReady", Screen("map Buildings/Farm1"));
-        Do("tap Farm1/FoodReady");
+        Assert.Equal("(0.00, 2.00), FarmLand clicked, FoodReady", Screen("map Buildings/FarmLand1"));
+        Do("tap FarmLand1/FoodReady");
         Assert.Equal("+10 10", Screen("popup"));
         Assert.Equal("level 1, gold 500, silver 970, food 60, exp bar 0.20", Screen("hud"));
         Do("wait 1.5");
         Assert.Null(Screen("popup"));
-        Assert.Equal("(0.00, 2.00), Farm clicked", Screen("map Buildings/Farm1"));
+        Assert.Equal("(0.00, 2.00), FarmLand clicked", Screen("map Buildings/FarmLand1"));
     }
 
     [Fact]
     public void FoodNeedsTheSilverItCosts()
     {
         Game.coinSilver = 600;
-        Do("tap Farm1", "press UiControl.MakeFood", "press UiControl.FoodSelect 1");
+        Do("tap FarmLand1", "press UiControl.MakeFood", "press UiControl.FoodSelect 1");
         Assert.Equal(600, Game.coinSilver);
-        Assert.False(Find("Farm1").GetComponent<Town>().isCheckMakeFood);
+        Assert.False(Find("FarmLand1").GetComponent<Town>().isCheckMakeFood);
         Assert.Equal("open", Screen("food panel"));
     }
 
     private void HatchInNest(int dragon, float seconds)
     {
-        Do("press UiControl.OpenShop", "press ShopManager.OnDialogDragons " + dragon, "press ShopManager.OnclickBuyItem", "wait " + seconds, "tap Nest1/DragonReady");
+        Do("press UiControl.OpenShop", "press ShopManager.OnDialogDragons " + dragon, "press ShopManager.OnclickBuyItem", "wait " + seconds, "tap NestSite1/DragonReady");
     }
 
     [Fact]
     public void AnEggHatchesIntoItsHabitat()
     {
         Do("press UiControl.OpenShop", "press ShopManager.OnDialogDragons 0", "press ShopManager.OnclickBuyItem");
-        Assert.Equal("(0.00, -1.00), Nest clicked, Egg (Egg of Dragon Fire)", Screen("map Buildings/Nest1"));
+        Assert.Equal("(0.00, -1.00), NestSite clicked, Egg (Egg of Dragon Fire)", Screen("map Buildings/NestSite1"));
         Assert.Equal(900, Game.coinSilver);
-        Do("wait 80", "tap Nest1/DragonReady");
+        Do("wait 80", "tap NestSite1/DragonReady");
         Assert.Equal("Dragon Fire", Screen("hatched panel"));
         Do("press GameSceneController.ShowDragon 7", "wait 0.5");
         Assert.Equal("(-5.00, 2.00), RedRock clicked, Dragon2 (Dragon Fire)", Screen("map Habitats/RedRockHabitat1"));
@@ -73,7 +73,7 @@ public class ProductionTests : Play
         HatchInNest(1, 100);
         Do("press GameSceneController.ShowDragon 0");
         Assert.Equal("tab 0 DragonsTab, page 0", Screen("shop"));
-        Assert.Equal("(0.00, -1.00), Nest clicked, Egg (Egg of Dragon Forest), DragonReady", Screen("map Buildings/Nest1"));
+        Assert.Equal("(0.00, -1.00), NestSite clicked, Egg (Egg of Dragon Forest), DragonReady", Screen("map Buildings/NestSite1"));
         Assert.Equal(10, Game.experience);
     }
 
@@ -83,7 +83,7 @@ public class ProductionTests : Play
         HatchInNest(0, 80);
         Do("press UiControl.ExitPNPlantDragon");
         Assert.Null(Screen("hatched panel"));
-        Assert.Equal("(0.00, -1.00), Nest clicked, Egg (Egg of Dragon Fire), DragonReady", Screen("map Buildings/Nest1"));
+        Assert.Equal("(0.00, -1.00), NestSite clicked, Egg (Egg of Dragon Fire), DragonReady", Screen("map Buildings/NestSite1"));
     }
 
     [Fact]
@@ -94,7 +94,7 @@ public class ProductionTests : Play
         Do("press ShopManager.OnDialogDragons 0", "press ShopManager.OnclickBuyItem",
             "press UiControl.OpenShop", "press ShopManager.OnDialogDragons 1", "press ShopManager.OnclickBuyItem");
         Assert.Equal(900, Game.coinSilver);
-        Assert.Equal(0, Find("Nest1").GetComponent<Town>().indexDragon);
+        Assert.Equal(0, Find("NestSite1").GetComponent<Town>().indexDragon);
     }
 
     [Fact]

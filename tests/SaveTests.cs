@@ -11,8 +11,8 @@ public class SaveTests : Play
         Do("wait 0.1", "press UiControl.OpenShop", "press ShopManager.OpenPnAll 1", "press ShopManager.OnDialogTown 0",
             "press ShopManager.OnclickBuyItem", "wait 0.5", "drag RedRockHabitat2 -5 -3.5", "press UiControl.OkButton", "tap 1 -3.5",
             "press UiControl.OpenShop", "press ShopManager.OnDialogDragons 0", "press ShopManager.OnclickBuyItem", "wait 80",
-            "tap Nest1/DragonReady", "press GameSceneController.ShowDragon 0", "wait 1.5", "tap 1 -3.5",
-            "tap Farm1", "press UiControl.MakeFood", "press UiControl.FoodSelect 0", "wait 5", "tap 1 -3.5",
+            "tap NestSite1/DragonReady", "press GameSceneController.ShowDragon 0", "wait 1.5", "tap 1 -3.5",
+            "tap FarmLand1", "press UiControl.MakeFood", "press UiControl.FoodSelect 0", "wait 5", "tap 1 -3.5",
             "tap Tree1", "press UiControl.RiuButton", "wait 5", "tap 1 -3.5", "key Escape");
     }
 
@@ -43,7 +43,7 @@ public class SaveTests : Play
         Assert.Equal("(-3.00, 4.00), Tree, half-transparent", Screen("map Ground/Trees/Tree1"));
         Assert.Equal(100, Game.hasExperienced);
         Do("wait 25.1");
-        Assert.Equal("(0.00, 2.00), Farm, FoodReady", Screen("map Buildings/Farm1"));
+        Assert.Equal("(0.00, 2.00), FarmLand, FoodReady", Screen("map Buildings/FarmLand1"));
         Assert.Null(Screen("map Ground/Trees/Tree1"));
         Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.40", Screen("hud"));
     }
