@@ -206,12 +206,17 @@ public class Load : Singleton<Load>
         {
             GameObject checkA = game.listfruitstool.transform.GetChild(i).gameObject;
             checkA.gameObject.SetActive(bool.Parse(PlayerPrefs.GetString("stool" + i + "enable")));
-            // Stools and stones restore their timer values but do not restart the timer here.
+            // As for plants, a running timer restarts and the stool is drawn half transparent.
             if (bool.Parse(PlayerPrefs.GetString("stool" + i + "enable")))
             {
                 ObjectGround ob = checkA.GetComponent<ObjectGround>();
                 ob.timeRemaining = PlayerPrefs.GetInt("stool" + i + "timeRemaining");
                 ob.TimeRunning = bool.Parse(PlayerPrefs.GetString("stool" + i + "timeRuning"));
+                if (ob.TimeRunning)
+                {
+                    ob.StartRunTime();
+                    checkA.gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                }
             }
 
         }
@@ -236,6 +241,11 @@ public class Load : Singleton<Load>
                 ObjectGround ob = checkA.GetComponent<ObjectGround>();
                 ob.timeRemaining = PlayerPrefs.GetInt("stone" + i + "timeRemaining");
                 ob.TimeRunning = bool.Parse(PlayerPrefs.GetString("stone" + i + "timeRuning"));
+                if (ob.TimeRunning)
+                {
+                    ob.StartRunTime();
+                    checkA.gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                }
             }
 
         }

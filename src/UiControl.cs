@@ -247,7 +247,7 @@ public class UiControl : Singleton<UiControl>
 				case "Farm":
 					SetInforDialog("Farm", infor.txt_Farm);
 					break;
-				case "Lagr":
+				case "Larg":
 					SetInforDialog("Lagre Farm", infor.txt_LargeFarm);
 					break;
 				case "Nest":
@@ -256,13 +256,13 @@ public class UiControl : Singleton<UiControl>
 				case "Bree":
 					SetInforDialog("Breeding Den", infor.txt_BreedingDen);
 					break;
-				case "Evol":
+				case "Evoc":
 					SetInforDialog("Evolution Temple", infor.txt_EvolutionTemple);
 					break;
 				}
 				// Both switches run in turn, so a six-letter match overrides the four-letter one.
-				// For example "LagreFlower…" first matches "Lagr" as Lagre Farm, then "LagreF"
-				// replaces it with Lagre Flower Bed.
+				// For example "LargeFarm…" matches "Larg" as Lagre Farm and nothing in the second,
+				// while "LagreFlower…" matches only "LagreF", Lagre Flower Bed.
 				string text2 = Singleton<GameSceneController>.Instance.ObjCheck.name.Substring(0, 6);
 				switch (text2)
 				{

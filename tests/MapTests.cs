@@ -38,6 +38,17 @@ public class MapTests : Play
         Assert.Equal("\"Fire banner\"", Screen("name"));
     }
 
+    [Theory]
+    [InlineData("LargeFarm1", "Lagre Farm: \"Dragons require")]
+    [InlineData("EvocationTemple1", "Evolution Temple: \"At certain points")]
+    public void EveryBuildingShowsItsOwnInfo(string building, string info)
+    {
+        Do("tap RedRockHabitat1", "wait 0.5", "press UiControl.Show_pnInfor true", "press UiControl.Show_pnInfor false", "tap 0 -3.5");
+        Find(building).SetActive(true);
+        Do("tap " + building, "wait 0.5", "press UiControl.Show_pnInfor true");
+        Assert.StartsWith(info, Screen("info panel"));
+    }
+
     [Fact]
     public void NothingIsSelectedWhileAPanelHoldsTheScreen()
     {

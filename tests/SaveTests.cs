@@ -49,6 +49,21 @@ public class SaveTests : Play
     }
 
     [Fact]
+    public void StumpsAndStonesBeingClearedGoAfterTheRestore()
+    {
+        for (int i = 0; i < 5; i++) Do("press GameManager.CreatExperience Nest");
+        Do("wait 0.1", "tap Stump1", "press UiControl.RiuButton", "tap 0 -3.5", "tap Stone1", "press UiControl.RiuButton", "tap 0 -3.5",
+            "wait 5", "key Escape");
+        player = new Player();
+        Assert.Equal("(-3.00, -3.00), Stump, half-transparent", Screen("map Ground/Stumps/Stump1"));
+        Do("wait 55.1");
+        Assert.Null(Screen("map Ground/Stumps/Stump1"));
+        Assert.Equal("(3.00, -3.00), Stone, half-transparent", Screen("map Ground/Stones/Stone1"));
+        Do("wait 30");
+        Assert.Null(Screen("map Ground/Stones/Stone1"));
+    }
+
+    [Fact]
     public void AGameSavedAtLevelOneStartsAfresh()
     {
         Do("press GameManager.CreatExperience Nest", "key Escape");
