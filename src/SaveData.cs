@@ -21,7 +21,8 @@ public static class SaveData
     }
 
     /// <summary>
-    /// The list is emptied after writing, so the next save holds only what its actors add then.
+    /// The list is emptied after writing, and after loading, so the next save holds only what its
+    /// actors add then.
     /// </summary>
     public static void Save(string path)
     {
@@ -47,7 +48,14 @@ public static class SaveData
         }
         if (OnLoaded != null)
         {
+            // The file lists the actors in the order they subscribed, as OnLoaded calls them.
+            System.Delegate[] loaders = OnLoaded.GetInvocationList();
+            for (int i = 0; i < loaders.Length && i < actorContainer.actors.Count; i++)
+            {
+                ((Actor)loaders[i].Target).data = actorContainer.actors[i];
+            }
             OnLoaded();
         }
+        actorContainer.actors.Clear();
     }
 }

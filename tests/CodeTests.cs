@@ -60,27 +60,33 @@ public class CodeTests : Play
     }
 
     [Fact]
-    public void ActorsAreSavedAsXmlAndCopiedBackOnLoad()
+    public void ActorsAreSavedAsXmlAndTheFileComesBackOnLoad()
     {
         string path = Path.Combine(SaveFolder, "actors.xml");
-        Actor actor = new GameObject("Nest", typeof(Actor)).GetComponent<Actor>();
-        Actor disabled = new GameObject("Other", typeof(Actor)).GetComponent<Actor>();
-        disabled.enabled = false;
-        actor.transform.position = new Vector3(1, 2, 3);
-        actor.countDragons = 2;
-        actor.typeDragon1 = "DragonFire";
+        Actor first = new GameObject("Nest", typeof(Actor)).GetComponent<Actor>();
+        Actor second = new GameObject("Farm", typeof(Actor)).GetComponent<Actor>();
+        new GameObject("Other", typeof(Actor)).GetComponent<Actor>().enabled = false;
+        first.transform.position = new Vector3(1, 2, 3);
+        first.countDragons = 2;
+        first.typeDragon1 = "DragonFire";
+        second.name = "Farm";
         SaveData.Save(path);
         string xml = File.ReadAllText(path);
         Assert.Contains("<ActorCollection", xml);
         Assert.Contains("<Actor Name=\"RedRock\">", xml);
         Assert.Contains("<PosY>2</PosY>", xml);
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(xml, "<Actor "));
-        actor.countDragons = 0;
-        actor.transform.position = new Vector3(0, 0, 0);
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(xml, "<Actor ").Count);
+        File.WriteAllText(path, xml.Replace("<CountDragons>2</CountDragons>", "<CountDragons>9</CountDragons>"));
+        Engine.Reset();
+        first = new GameObject("Nest", typeof(Actor)).GetComponent<Actor>();
+        second = new GameObject("Farm", typeof(Actor)).GetComponent<Actor>();
         SaveData.Load(path);
-        Assert.Equal(2, actor.countDragons);
-        Assert.Equal(2f, actor.transform.position.y);
-        Assert.Equal("DragonFire", SaveData.actorContainer.actors[0].typeDragon1);
+        Assert.Equal(9, first.countDragons);
+        Assert.Equal(2f, first.transform.position.y);
+        Assert.Equal("DragonFire", first.typeDragon1);
+        Assert.Equal("Farm", second.name);
+        SaveData.Save(path);
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(path), "<Actor ").Count);
     }
 
     [Fact]
