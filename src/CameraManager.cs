@@ -40,7 +40,11 @@ public class CameraManager : MonoBehaviour
             print(cameraDragging);
             if (cameraDragging)
             {
-                if (!Input.GetMouseButton(0)) return;
+                if (!Input.GetMouseButton(0))
+                {
+                    cameraDragging = false;
+                    return;
+                }
 
                 // The offset is measured from the press point, so speed grows with drag distance.
                 // Dragging half the screen width gives pos.x 0.5, and the camera moves 0.75 units

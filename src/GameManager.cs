@@ -93,27 +93,27 @@ public class GameManager : Singleton<GameManager> {
     /// </summary>
     public void ExperienceOverLevel()
     {
-        if(level == 1)
+        if(level == 2)
         {
             experience += 10;
         }
-        if(level> 2 && level < 6)
+        if(level> 2 && level <= 6)
         {
             experience += 15;
         }
-        if(level>6 && level < 9)
+        if(level>6 && level <= 9)
         {
             experience += 20;
         }
-        if (level > 9 && level < 13)
+        if (level > 9 && level <= 13)
         {
             experience += 25;
         }
-        if(level>13 && level < 15)
+        if(level>13 && level <= 15)
         {
             experience += 30;
         }
-        if(level>15&& level <18)
+        if(level>15&& level <=18)
         {
             experience += 35;
         }

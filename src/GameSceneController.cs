@@ -1197,10 +1197,11 @@ public class GameSceneController : Singleton<GameSceneController>
             }
         }
 
-        // Mouse clicks act on button down, not release, and skip the touch-began UI check.
+        // Mouse clicks with no touch act on button down, not release; the mouse pointer's own UI
+        // check stands in for the touch-began one.
         if (Input.GetMouseButtonDown(0))
         {
-            if((int)layermask != layermask.value && !UiControl.Instance.isCheckUI && !UiControl.Instance.isOpenShop)
+            if(Input.touchCount == 0 && !UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() && !UiControl.Instance.isCheckUI && !UiControl.Instance.isOpenShop)
             {
                 CastRay();
             }

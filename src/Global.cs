@@ -6,7 +6,7 @@ public class Global {
 	/// <summary>
 	/// The four corner offsets of a diamond-shaped cell: top, left, bottom, right.
 	/// </summary>
-	internal static Vector2 PolV1 = new Vector2 (0, 0.25f);
+	internal static Vector2 PolV1 = new Vector2 (0, 0.5f);
 	internal static Vector2 PolV2 = new Vector2 (-0.5f, 0);
 	internal static Vector2 PolV3 = new Vector2 (0, -0.5f);
 	internal static Vector2 PolV4 = new Vector2 (0.5f, 0);

@@ -96,8 +96,8 @@ public class Habitats : Singleton<Habitats> {
     }
     void CheckDragonActive()
     {
-        // One or two active dragons set the flag and all three clear it. With none active, the
-        // flag keeps its previous value.
+        // One or two active dragons set the flag; none or all three clear it.
+        isDrActive = false;
         if(dr1.activeInHierarchy || dr2.activeInHierarchy || dr3.activeInHierarchy)
         {
             isDrActive = true;

@@ -30,7 +30,7 @@ public class Move : MonoBehaviour
     void Update()
     {
         // Non-decor objects colour all markers under child 3; decor colours only child 0 of the
-        // selected object, and this branch assumes ObjCheck is not null.
+        // selected object, and only from the Move on that object.
         if (Singleton<GameSceneController>.Instance.ObjCheck != null && Singleton<GameSceneController>.Instance.ObjCheck.transform.parent.gameObject.name != "Decors")
         {
 
@@ -52,7 +52,7 @@ public class Move : MonoBehaviour
 
             }
         }
-        else
+        else if (Singleton<GameSceneController>.Instance.ObjCheck == gameObject)
         {
             if (check)
             {
@@ -87,11 +87,10 @@ public class Move : MonoBehaviour
 
         if (Singleton<GameSceneController>.Instance.ObjCheck.transform.parent.gameObject.name != "Decors")
         {
-            // Child 3 is activated on the first pass only, so only marker 0 is switched on here;
-            // the other markers switch on only if they were already active.
+            // Child 3 and each of its four markers that is not showing are switched on.
             for (int i = 0; i < 4; i++) 
             {
-                if (this.gameObject.transform.GetChild(3).gameObject.activeInHierarchy == false) 
+                if (this.gameObject.transform.GetChild(3).gameObject.transform.GetChild(i).gameObject.activeInHierarchy == false) 
                 {
                     this.gameObject.transform.GetChild(3).gameObject.SetActive(true);
                     this.gameObject.transform.GetChild(3).gameObject.transform.GetChild(i).gameObject.SetActive(true);   

@@ -68,10 +68,10 @@ public class Save : Singleton<Save> {
     public void SaveDecor() {
         for (int i = 0; i < game.listDecors.transform.childCount; i++) {
             GameObject go = game.listDecors.transform.GetChild(i).gameObject;
-            // Inactive decors write no keys, so values from an earlier save remain under their
-            // index.
+            // Inactive decors write only their enable flag, so the position from an earlier save
+            // remains under their index.
+            PlayerPrefs.SetString("decor" + i + "enable", "" + go.activeSelf );
             if (go.activeSelf== true) {
-                PlayerPrefs.SetString("decor" + i + "enable", "" + go.activeSelf );
                 PlayerPrefs.SetFloat("decor" + i + "posX", game.listDecors.transform.GetChild(i).gameObject.transform.localPosition.x);
                 PlayerPrefs.SetFloat("decor" + i + "posY", game.listDecors.transform.GetChild(i).gameObject.transform.localPosition.y);
             }

@@ -25,10 +25,10 @@ public static class SaveLoadGame
         if(File.Exists(Application.persistentDataPath + "/savedGames.gd"))
         {
             XmlSerializer serializer = new XmlSerializer(typeof(List<DataGame>));
-            FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open); 
+            using FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open); 
             // DTD processing is prohibited and no resolver is set, so the loaded file cannot pull
             // in external entities.
-            XmlReader reader = XmlReader.Create(file, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
+            using XmlReader reader = XmlReader.Create(file, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
             savedGames = (List<DataGame>)serializer.Deserialize(reader); 
             reader.Close();
             file.Close();

@@ -257,6 +257,7 @@ public class ShopManager : Singleton<ShopManager>
     /// </summary>
     public void OnDialogDragons(int index)
     {
+        dialogBuy.transform.GetChild(0).gameObject.transform.GetChild(4).gameObject.SetActive(true);
         switch (index)
         {
             case 0:
@@ -1201,16 +1202,15 @@ public class ShopManager : Singleton<ShopManager>
         }
     }
     /// <summary>
-    /// Puts an egg of the given type into the first nest that is not producing. Unlike the caller's
-    /// search, this one does not require the nest to be active in the hierarchy. The chosen nest is
-    /// left in ObjCheck.
+    /// Puts an egg of the given type into the first active nest that is not producing, as the
+    /// caller's search does. The chosen nest is left in ObjCheck.
     /// </summary>
     public void checktypeEggs(int type, int timeMakeDragon)
     {
 
         for (int a = 0; a < game.listBuildings.transform.childCount; a++)
         {
-            if (game.listBuildings.transform.GetChild(a).gameObject.name.Contains("Nest") && game.listBuildings.transform.GetChild(a).gameObject.GetComponent<Town>().isCheckMakeFood == false)
+            if (game.listBuildings.transform.GetChild(a).gameObject.name.Contains("Nest") && game.listBuildings.transform.GetChild(a).gameObject.activeInHierarchy && game.listBuildings.transform.GetChild(a).gameObject.GetComponent<Town>().isCheckMakeFood == false)
             {
                 // Child 1 of a nest holds the egg sprite. game.listSprEggs must have an entry for
                 // every type index passed in, from 0 to 9.

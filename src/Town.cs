@@ -167,6 +167,7 @@ public class Town : Singleton<Town>
             float _timer = 1f - (_tempT / timeTotal);        
         }
         isCheckMakeFood = false;
+        isShow = false;
         transform.GetChild(0).gameObject.SetActive(false);
         transform.GetChild(2).gameObject.SetActive(true);
         if (UiControl.Instance.pn_Time.activeInHierarchy == true)
@@ -210,9 +211,8 @@ public class Town : Singleton<Town>
                 gameScene.camControll.transform.DOMove(new Vector3(gameScene.ObjCheck.transform.position.x, gameScene.ObjCheck.transform.position.y, -10), 0.5f).SetEase(Ease.Linear).OnComplete(gameScene.EndMoveCamera);
             }
 
-            // ObjCheck can still point to an earlier selection here, and if nothing was ever
-            // selected it is null and this throws.
-            if (GameSceneController.Instance.ObjCheck.GetComponent<Town>().isCheckMakeFood == true)
+            // The timer panel opens only for this building when it is the selection.
+            if (GameSceneController.Instance.ObjCheck == gameObject && isCheckMakeFood == true)
             {
                 UiControl.Instance.SwitchObjectGround(GameSceneController.Instance.ObjCheck.name);
                 UiControl.Instance.pn_Time.SetActive(true);

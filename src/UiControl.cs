@@ -353,6 +353,7 @@ public class UiControl : Singleton<UiControl>
 		if (!pn_Dialog.activeInHierarchy)
 		{
 			pn_Dialog.SetActive(true);
+			pn_Dialog.transform.GetChild(0).gameObject.SetActive(false);
 			pn_Dialog.transform.GetChild(3).gameObject.SetActive(true);
 		}
 
@@ -551,19 +552,18 @@ public class UiControl : Singleton<UiControl>
 
 	/// <summary>
 	/// Pays to clear a ground object. The cost is that object's soCoinTru in silver, and the object
-	/// must carry an ObjectGround component.
+	/// must carry an ObjectGround component. Nothing is paid while the time panel is showing.
 	/// </summary>
 	public void RiuButton()
 	{
-		if (Singleton<GameSceneController>.Instance.ObjCheck != null)
+		if (Singleton<GameSceneController>.Instance.ObjCheck != null && !pn_Time.activeInHierarchy)
 		{
 			if (Singleton<GameManager>.Instance.coinSilver >= Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().soCoinTru)
 			{
 				Singleton<GameManager>.Instance.coinSilver -= Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().soCoinTru;
 				// Half alpha marks the object as cleared but still on its timer.
 				Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<SpriteRenderer>().GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
-				// The timer, the flags and the panel title are set only while the time panel is
-				// hidden.
+				// The time panel is hidden here, so the timer, the flags and the panel title are set.
 				if (!pn_Time.activeInHierarchy)
 				{
 					pn_Time.SetActive(true);
@@ -597,6 +597,7 @@ public class UiControl : Singleton<UiControl>
 			// The food count is refreshed each time the panel opens, since feeding changes it.
 			pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(11).gameObject.gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameManager>.Instance.countFood;
 			string name = Singleton<GameSceneController>.Instance.ObjCheck.name;
+			pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = true;
 			switch (indexDragon)
 			{
 			case 0:
@@ -606,8 +607,8 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[0];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonFire;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
-				// Turns the second icon off for dragons with a single icon. Dragon 2 instead sets
-				// a sprite on it and does not change its enabled state.
+				// Turns the second icon off for dragons with a single icon; the others set its
+				// sprite.
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = false;
 				break;
 			case 1:
@@ -635,10 +636,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[3];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonAir;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[1];
-				// A Sprite assigned to enabled goes through UnityEngine.Object's conversion to
-				// bool, so the icon is enabled only when that array entry is not null; its sprite
-				// is not changed here.
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
 				break;
 			case 4:
 				type = 4;
@@ -647,7 +645,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[4];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonExplorer;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[0];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[1];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[1];
 				break;
 			case 5:
 				type = 5;
@@ -656,7 +654,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[5];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonTitan;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[5];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
 				break;
 			case 6:
 				type = 6;
@@ -665,7 +663,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[6];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonCactus;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[0];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[4];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[4];
 				break;
 			case 7:
 				type = 7;
@@ -674,7 +672,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[7];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonAtlantis;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[3];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[5];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[5];
 				break;
 			case 8:
 				type = 8;
@@ -683,7 +681,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[8];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonFireMine;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[5];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[5];
 				break;
 			case 9:
 				type = 9;
@@ -692,7 +690,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[9];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = Singleton<Information>.Instance.txt_DragonScorpion;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(6).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[2];
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = Singleton<GlobalInforHibitats>.Instance.sprHe[0];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHe[0];
 				break;
 			}
 		}
@@ -741,6 +739,7 @@ public class UiControl : Singleton<UiControl>
 		{
 			game.coinGold -= 10;
 			Singleton<GameSceneController>.Instance.ObjCheck.SetActive(false);
+			pn_Time.SetActive(false);
 			// Clearing the selection before LoadDefaultUIActive leaves no object selected when the
 			// default UI comes back.
 			Singleton<GameSceneController>.Instance.ObjCheck = null;
@@ -837,9 +836,9 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[0];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Fire";
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonFire;
-				// The level label shows the matching level field: slot 1 uses lvDr1, slot 2 lvdr2
-				// and slot 3 lvdr3.
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvDr1;
+				// The level label shows the field FoodForDragon raises: in RedRock slot 1 uses lvdr2,
+				// slot 2 lvDr1 and slot 3 lvdr3.
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr2;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[0];
 			}
 			if (indexD == 2 && !pn_Dialog.activeInHierarchy)
@@ -853,7 +852,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Air";
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[3];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonAir;
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr2;
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvDr1;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[0];
 			}
 			if (indexD == 3 && !pn_Dialog.activeInHierarchy)
@@ -863,7 +862,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(0).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(1).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(2).gameObject.SetActive(false);
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Scroprion";
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon FireMine";
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[8];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr3;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[0];
@@ -879,7 +878,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(1).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(2).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Explorer";
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[1];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[4];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvDr1;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[1];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonExplorer;
@@ -892,7 +891,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(1).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(2).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Forest";
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[4];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[1];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr2;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[1];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonForest;
@@ -933,7 +932,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(1).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(2).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Titan";
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[7];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[5];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr2;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[2];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonTitan;
@@ -946,7 +945,7 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(1).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(2).gameObject.SetActive(false);
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Dragon Atlantis";
-				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[9];
+				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(2).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprDragons[7];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(5).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Habitats>().lvdr3;
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().overrideSprite = Singleton<GlobalInforHibitats>.Instance.sprHabitats[2];
 				pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(3).gameObject.GetComponent<Text>().text = string.Empty + Singleton<Information>.Instance.txt_DragonAtlantis;

@@ -58,6 +58,11 @@ namespace UnityEngine.EventSystems
         {
             return pointerOnUI;
         }
+
+        public bool IsPointerOverGameObject()
+        {
+            return pointerOnUI;
+        }
     }
 }
 

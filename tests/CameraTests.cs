@@ -45,5 +45,13 @@ public class CameraTests : Play
         Input.SetTouches(new Touch { position = new Vector2(960, 400), phase = TouchPhase.Moved });
         Engine.Frame();
         Assert.Equal(-0.375f, Camera.main.transform.position.x, 3);
+        Input.SetMouseButton(0, false);
+        Input.SetTouches();
+        Engine.Frame();
+        Input.mousePosition = new Vector3(400, 400, 0);
+        Input.SetMouseButton(0, true);
+        Input.SetTouches(new Touch { position = new Vector2(400, 400) }, new Touch { fingerId = 1, position = new Vector2(880, 400) });
+        Engine.Frame();
+        Assert.Equal(-0.375f, Camera.main.transform.position.x, 3);
     }
 }

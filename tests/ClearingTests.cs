@@ -10,7 +10,7 @@ public class ClearingTests : Play
         Assert.Equal("13", Screen("buttons"));
         Assert.Equal("price 50", Screen("button 13"));
         Assert.Equal("(-3.00, 4.00), Tree, grey", Screen("map Ground/Trees/Tree1"));
-        Do("press UiControl.RiuButton", "wait 1.1");
+        Do("press UiControl.RiuButton", "press UiControl.RiuButton", "wait 1.1");
         Assert.Equal(950, Game.coinSilver);
         Assert.Equal("Tree1 00:29", Screen("timer"));
         Assert.Equal("6", Screen("buttons"));
@@ -29,6 +29,7 @@ public class ClearingTests : Play
         Assert.Equal(490, Game.coinGold);
         Assert.Null(Screen("map Ground/Stones/Stone1"));
         Assert.Equal("0 1", Screen("buttons"));
+        Assert.Null(Screen("timer"));
         Game.coinGold = 9;
         Do("tap Stump1", "press UiControl.RiuButton", "press UiControl.FinishButton");
         Assert.Equal(9, Game.coinGold);

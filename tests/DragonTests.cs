@@ -22,6 +22,30 @@ public class DragonTests : Play
         Assert.Equal(0, Game.countFood);
         Assert.Null(Screen("dragon panel"));
         Assert.Equal("level 2, Dragon Fire", Screen("button 14"));
+        Do("wait 0.5", "press UiControl.ButtonDragon 0");
+        Assert.StartsWith("Dragon Fire, level 2,", Screen("dragon panel"));
+    }
+
+    [Theory]
+    [InlineData("GreenGroveHabitat1", 0, "Dragon Explorer")]
+    [InlineData("GreenGroveHabitat1", 1, "Dragon Forest")]
+    [InlineData("YellowPlateau1", 1, "Dragon Titan")]
+    [InlineData("YellowPlateau1", 2, "Dragon Atlantis")]
+    [InlineData("RedRockHabitat1", 2, "Dragon FireMine")]
+    public void EachDragonPanelShowsThatDragonsNameAndPicture(string habitat, int slot, string dragon)
+    {
+        Find(habitat).SetActive(true);
+        Do("tap 0 -3.5", "tap " + habitat, "wait 0.5", "press UiControl.ButtonDragon " + slot);
+        Assert.StartsWith(dragon + ", level 1, food 50, bar 0.00, picture " + dragon + ",", Screen("dragon panel"));
+    }
+
+    [Fact]
+    public void TheSecondIconComesBackWithItsOwnPicture()
+    {
+        Do("press UiControl.UpgrageDragon 0", "press UiControl.Show_pnInfor false", "press UiControl.UpgrageDragon 3");
+        UnityEngine.UI.Image icon = Ui.pn_Dialog.transform.GetChild(3).GetChild(7).GetComponent<UnityEngine.UI.Image>();
+        Assert.True(icon.enabled);
+        Assert.Equal("Element2", icon.overrideSprite.name);
     }
 
     [Fact]

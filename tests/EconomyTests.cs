@@ -10,7 +10,7 @@ public class EconomyTests : Play
     {
         for (int i = 0; i < 5; i++) Do("press GameManager.CreatExperience Nest");
         Do("wait 0.1");
-        Assert.Equal("level 2, gold 511, silver 400, food 50, exp bar 0.00", Screen("hud"));
+        Assert.Equal("level 2, gold 511, silver 400, food 50, exp bar 0.10", Screen("hud"));
         Assert.Contains("ShowFullNormal asked", File.ReadAllText(Path.Combine(SaveFolder, "log.txt")));
     }
 
@@ -26,15 +26,15 @@ public class EconomyTests : Play
     }
 
     [Theory]
-    [InlineData(2, 0)]
+    [InlineData(2, 10)]
     [InlineData(3, 15)]
-    [InlineData(6, 0)]
+    [InlineData(6, 15)]
     [InlineData(8, 20)]
-    [InlineData(9, 0)]
-    [InlineData(12, 25)]
+    [InlineData(9, 20)]
+    [InlineData(13, 25)]
     [InlineData(14, 30)]
-    [InlineData(15, 0)]
-    [InlineData(17, 35)]
+    [InlineData(15, 30)]
+    [InlineData(18, 35)]
     [InlineData(20, 40)]
     public void LevelBonusFollowsItsRanges(int level, float bonus)
     {

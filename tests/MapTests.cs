@@ -19,6 +19,11 @@ public class MapTests : Play
         Assert.Equal("\"\"", Screen("name"));
         Assert.Equal("0 1", Screen("buttons"));
         Assert.Equal("(0.00, 2.00), FarmLand", Screen("map Buildings/FarmLand1"));
+        Do("tap FarmLand1", "wait 0.5");
+        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(-3, 1, 0));
+        Input.SetMouseButton(0, true);
+        Engine.Frame();
+        Assert.Equal("(0.00, 2.00), FarmLand", Screen("map Buildings/FarmLand1"));
     }
 
     [Fact]
@@ -55,6 +60,8 @@ public class MapTests : Play
         Do("tap FarmLand1", "wait 0.5", "press UiControl.Show_pnInfor true", "tap RedRockHabitat1", "tap -3 1");
         Assert.Equal("\"Farm\"", Screen("name"));
         Assert.Equal("(-5.00, 2.00), RedRock", Screen("map Habitats/RedRockHabitat1"));
+        Do("press UiControl.Show_pnInfor false", "tap -3 1", "tap RedRockHabitat1", "wait 0.5", "press UiControl.MoveUIButton", "tap NestSite1");
+        Assert.Equal("\"Red Rock\"", Screen("name"));
     }
 
     [Fact]
@@ -77,6 +84,8 @@ public class MapTests : Play
     {
         Find("WaterBanner1").SetActive(true);
         Do("tap WaterBanner1", "wait 0.5", "press UiControl.MoveUIButton", "wait 0.1");
+        Find("FireBanner1").SetActive(true);
+        Find("FireBanner1").AddComponent<Move>();
         GameObject banner = Find("WaterBanner1");
         Camera camera = Camera.main;
         EventSystem.pointerOnUI = false;
@@ -91,5 +100,9 @@ public class MapTests : Play
         Engine.Frame(0.05f, () => banner.SendMessage("OnMouseDrag"));
         Engine.Frame(0.05f, () => banner.SendMessage("OnMouseDrag"));
         Assert.EndsWith("move marker green", Screen("map Decors/WaterBanner1"));
+        Input.SetMouseButton(0, false);
+        Engine.Frame(0.05f, () => banner.SendMessage("OnMouseUp"));
+        Do("press UiControl.OkButton", "tap -3 1", "wait 0.1");
+        Assert.Equal("\"\"", Screen("name"));
     }
 }

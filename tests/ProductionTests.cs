@@ -98,6 +98,16 @@ public class ProductionTests : Play
     }
 
     [Fact]
+    public void AnEggGoesIntoABoughtNestOnly()
+    {
+        Find("NestSite1").SetActive(false);
+        Find("NestSite2").SetActive(true);
+        Do("press UiControl.OpenShop", "press ShopManager.OnDialogDragons 0", "press ShopManager.OnclickBuyItem");
+        Assert.Equal("(2.00, -1.00), NestSite clicked, Egg (Egg of Dragon Fire)", Screen("map Buildings/NestSite2"));
+        Assert.False(Find("NestSite1/Egg").activeSelf);
+    }
+
+    [Fact]
     public void AHabitatWithADragonEarnsCoinsThatOneTapCollects()
     {
         Find("RedRockHabitat1").transform.GetChild(5).gameObject.SetActive(true);
@@ -119,6 +129,12 @@ public class ProductionTests : Play
         Do("wait 3");
         Assert.Equal(0, Find("RedRockHabitat1").GetComponent<Habitats>().coinperS);
         Assert.Equal(0, Find("RedRockHabitat2").GetComponent<Habitats>().coinperS);
+        Find("RedRockHabitat2").transform.GetChild(6).gameObject.SetActive(false);
+        Do("wait 1.1");
+        for (int slot = 4; slot <= 5; slot++) Find("RedRockHabitat2").transform.GetChild(slot).gameObject.SetActive(false);
+        int earned = Find("RedRockHabitat2").GetComponent<Habitats>().coinperS;
+        Do("wait 3");
+        Assert.Equal(earned, Find("RedRockHabitat2").GetComponent<Habitats>().coinperS);
     }
 
     [Fact]

@@ -19,6 +19,9 @@ public class SaveTests : Play
     [Fact]
     public void EscapeSavesEverythingAndQuits()
     {
+        Find("FireBanner1").SetActive(true);
+        Save.Instance.SaveDecor();
+        Find("FireBanner1").SetActive(false);
         PlayToLevelTwoAndQuit();
         Assert.True(player.Ended);
         Engine.Reset();
@@ -28,6 +31,7 @@ public class SaveTests : Play
         Assert.Equal("True", PlayerPrefs.GetString("habitat0dragonenableRR2"));
         Assert.Equal(-3.5f, PlayerPrefs.GetFloat("habitat1posY"));
         Assert.Equal(20, PlayerPrefs.GetInt("buildling0timeRemaining"));
+        Assert.Equal("False", PlayerPrefs.GetString("decor2enable"));
         Assert.Equal("True", PlayerPrefs.GetString("plant0timeRuning"));
         Assert.True(File.Exists(Path.Combine(SaveFolder, "PlayerPrefs.json")));
     }
@@ -37,7 +41,7 @@ public class SaveTests : Play
     {
         PlayToLevelTwoAndQuit();
         player = new Player();
-        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.30", Screen("hud"));
+        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.40", Screen("hud"));
         Assert.Equal("(-5.00, -3.50), RedRock", Screen("map Habitats/RedRockHabitat2"));
         Assert.Equal("(-5.00, 2.00), RedRock, Dragon2 (Dragon Fire)", Screen("map Habitats/RedRockHabitat1"));
         Assert.Equal("(-3.00, 4.00), Tree, half-transparent", Screen("map Ground/Trees/Tree1"));
@@ -45,7 +49,7 @@ public class SaveTests : Play
         Do("wait 25.1");
         Assert.Equal("(0.00, 2.00), FarmLand, FoodReady", Screen("map Buildings/FarmLand1"));
         Assert.Null(Screen("map Ground/Trees/Tree1"));
-        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.40", Screen("hud"));
+        Assert.Equal("level 2, gold 511, silver 20, food 50, exp bar 0.50", Screen("hud"));
     }
 
     [Fact]
