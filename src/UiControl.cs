@@ -556,16 +556,17 @@ public class UiControl : Singleton<UiControl>
 	/// </summary>
 	public void RiuButton()
 	{
-		if (Singleton<GameSceneController>.Instance.ObjCheck != null && !pn_Time.activeInHierarchy)
+		if (Singleton<GameSceneController>.Instance.ObjCheck != null)
 		{
 			if (Singleton<GameManager>.Instance.coinSilver >= Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().soCoinTru)
 			{
-				Singleton<GameManager>.Instance.coinSilver -= Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().soCoinTru;
-				// Half alpha marks the object as cleared but still on its timer.
-				Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<SpriteRenderer>().GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
-				// The time panel is hidden here, so the timer, the flags and the panel title are set.
+				// The silver, the timer, the flags and the panel title are taken and set only while
+				// the time panel is hidden.
 				if (!pn_Time.activeInHierarchy)
 				{
+					Singleton<GameManager>.Instance.coinSilver -= Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().soCoinTru;
+					// Half alpha marks the object as cleared but still on its timer.
+					Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<SpriteRenderer>().GetComponent<Renderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
 					pn_Time.SetActive(true);
 					pn_Time.transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameSceneController>.Instance.ObjCheck.name;
 					Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().StartRunTime();
