@@ -1051,7 +1051,6 @@ public class GameSceneController : Singleton<GameSceneController>
                 break;
             case 1:
                 UiControl.Instance.pn_Dialog.transform.GetChild(1).gameObject.transform.GetChild(5).gameObject.GetComponent<Image>().overrideSprite = GlobalInforHibitats.Instance.sprDragons[1];
-                GameObject objCamera = GameObject.Find("Main Camera");
                 break;
             case 2:
                 UiControl.Instance.pn_Dialog.transform.GetChild(1).gameObject.transform.GetChild(5).gameObject.GetComponent<Image>().overrideSprite = GlobalInforHibitats.Instance.sprDragons[2];

@@ -231,7 +231,7 @@ public class Town : Singleton<Town>
     IEnumerator CloseEff()
     {
         yield return new WaitForSeconds(1.5f);
-        GameObject midle = GameObject.Find("Main Camera");
+        GameObject mainCamera = GameObject.Find("Main Camera");
         UiControl.Instance.txt_Add.SetActive(false);
 
         if (UiControl.Instance.txt_Add.activeInHierarchy==true)
@@ -239,11 +239,11 @@ public class Town : Singleton<Town>
             UiControl.Instance.txt_Add.SetActive(false);
         }
 
-        for (int i = 0; i < midle.transform.childCount; i++)
+        for (int i = 0; i < mainCamera.transform.childCount; i++)
         {
-            if (midle.transform.GetChild(i).gameObject.activeInHierarchy == true)
+            if (mainCamera.transform.GetChild(i).gameObject.activeInHierarchy == true)
             {
-                midle.transform.GetChild(i).gameObject.SetActive(false);
+                mainCamera.transform.GetChild(i).gameObject.SetActive(false);
             }
         }
 

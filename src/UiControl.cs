@@ -129,35 +129,25 @@ public class UiControl : Singleton<UiControl>
 		// assignment throws.
 		for (int i = 0; i < gocCayParent.transform.childCount; i++)
 		{
-			GameObject gameObject = gocCayParent.transform.GetChild(i).gameObject;
-			ObjectGround component = gameObject.GetComponent<ObjectGround>();
-			component.isShow = false;
+			gocCayParent.transform.GetChild(i).GetComponent<ObjectGround>().isShow = false;
 		}
 		for (int j = 0; j < cayParent.transform.childCount; j++)
 		{
-			GameObject gameObject2 = cayParent.transform.GetChild(j).gameObject;
-			ObjectGround component2 = gameObject2.GetComponent<ObjectGround>();
-			component2.isShow = false;
+			cayParent.transform.GetChild(j).GetComponent<ObjectGround>().isShow = false;
 		}
 		for (int k = 0; k < stoneParent.transform.childCount; k++)
 		{
-			GameObject gameObject3 = stoneParent.transform.GetChild(k).gameObject;
-			ObjectGround component3 = gameObject3.GetComponent<ObjectGround>();
-			component3.isShow = false;
+			stoneParent.transform.GetChild(k).GetComponent<ObjectGround>().isShow = false;
 		}
 		for (int l = 0; l < namParent.transform.childCount; l++)
 		{
-			GameObject gameObject4 = namParent.transform.GetChild(l).gameObject;
-			ObjectGround component4 = gameObject4.GetComponent<ObjectGround>();
-			component4.isShow = false;
+			namParent.transform.GetChild(l).GetComponent<ObjectGround>().isShow = false;
 		}
 		// Children under buildingParent are Town objects rather than ObjectGround, so they get
 		// their own loop.
 		for (int m = 0; m < buildingParent.transform.childCount; m++)
 		{
-			GameObject gameObject5 = buildingParent.transform.GetChild(m).gameObject;
-			Town component5 = gameObject5.GetComponent<Town>();
-			component5.isShow = false;
+			buildingParent.transform.GetChild(m).GetComponent<Town>().isShow = false;
 		}
 		StartCoroutine(TimeWait());
 	}
@@ -177,13 +167,11 @@ public class UiControl : Singleton<UiControl>
 			// ground objects, Town for everything else.
 			if (Singleton<GameSceneController>.Instance.ObjCheck.transform.parent.gameObject.transform.parent.gameObject.name == "Ground")
 			{
-				ObjectGround component = Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>();
-				component.isShow = true;
+				Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<ObjectGround>().isShow = true;
 			}
 			else
 			{
-				Town component2 = Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Town>();
-				component2.isShow = true;
+				Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Town>().isShow = true;
 			}
 		}
 	}
@@ -231,9 +219,8 @@ public class UiControl : Singleton<UiControl>
 				pn_Dialog.transform.GetChild(3).gameObject.SetActive(false);
 				// Substring(0, 4) throws if the selected object's name is shorter than four
 				// characters; the second switch below needs at least six.
-				string text = Singleton<GameSceneController>.Instance.ObjCheck.name.Substring(0, 4);
 				// A name with no matching prefix leaves the previous title and text in the panel.
-				switch (text)
+				switch (Singleton<GameSceneController>.Instance.ObjCheck.name.Substring(0, 4))
 				{
 				case "RedR":
 					SetInforDialog("Red Rock", infor.txt_RedRock);
@@ -263,8 +250,7 @@ public class UiControl : Singleton<UiControl>
 				// Both switches run in turn, so a six-letter match overrides the four-letter one.
 				// For example "LargeFarm…" matches "Larg" as Lagre Farm and nothing in the second,
 				// while "LagreFlower…" matches only "LagreF", Lagre Flower Bed.
-				string text2 = Singleton<GameSceneController>.Instance.ObjCheck.name.Substring(0, 6);
-				switch (text2)
+				switch (Singleton<GameSceneController>.Instance.ObjCheck.name.Substring(0, 6))
 				{
 				case "Diamon":
 					SetInforDialog("Daimond Banner", infor.txt_DiamondBanner);
@@ -546,7 +532,7 @@ public class UiControl : Singleton<UiControl>
 			isCheckUI = false;
 			isCheckBuyItem = false;
 			// Removing Move last ends move mode; MoveUIButton adds a fresh one each time.
-			UnityEngine.Object.Destroy(Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Move>());
+			Destroy(Singleton<GameSceneController>.Instance.ObjCheck.GetComponent<Move>());
 		}
 	}
 
@@ -596,7 +582,7 @@ public class UiControl : Singleton<UiControl>
 			pn_Dialog.SetActive(true);
 			pn_Dialog.transform.GetChild(3).gameObject.SetActive(true);
 			// The food count is refreshed each time the panel opens, since feeding changes it.
-			pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(11).gameObject.gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameManager>.Instance.countFood;
+			pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(11).gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = string.Empty + Singleton<GameManager>.Instance.countFood;
 			string name = Singleton<GameSceneController>.Instance.ObjCheck.name;
 			pn_Dialog.transform.GetChild(3).gameObject.transform.GetChild(7).gameObject.GetComponent<Image>().enabled = true;
 			switch (indexDragon)
@@ -1126,7 +1112,7 @@ public class UiControl : Singleton<UiControl>
 	{
 		// Children 1 and 2 of the object named "Main Camera" are the effect shown during a sale;
 		// closeEff hides them again.
-		GameObject gameObject = GameObject.Find("Main Camera");
+		GameObject mainCamera = GameObject.Find("Main Camera");
 		switch (type)
 		{
 		case 0:
@@ -1143,8 +1129,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1160,8 +1146,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1177,8 +1163,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1194,8 +1180,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1211,8 +1197,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1228,8 +1214,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1245,8 +1231,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1262,8 +1248,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1279,8 +1265,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1296,8 +1282,8 @@ public class UiControl : Singleton<UiControl>
 			txt_Add.transform.GetChild(0).gameObject.GetComponent<Text>().text = "10";
 			Singleton<GameManager>.Instance.experience += 10f;
 			Singleton<GameManager>.Instance.coinGold += 10;
-			gameObject.transform.GetChild(2).gameObject.SetActive(true);
-			gameObject.transform.GetChild(1).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(2).gameObject.SetActive(true);
+			mainCamera.transform.GetChild(1).gameObject.SetActive(true);
 			StartCoroutine(closeEff());
 			Singleton<GameSceneController>.Instance.LoadDefaultUIActive();
 			break;
@@ -1311,9 +1297,9 @@ public class UiControl : Singleton<UiControl>
 	private IEnumerator closeEff()
 	{
 		yield return new WaitForSeconds(1.2f);
-		GameObject gameObject = GameObject.Find("Main Camera");
-		gameObject.transform.GetChild(2).gameObject.SetActive(false);
-		gameObject.transform.GetChild(1).gameObject.SetActive(false);
+		GameObject mainCamera = GameObject.Find("Main Camera");
+		mainCamera.transform.GetChild(2).gameObject.SetActive(false);
+		mainCamera.transform.GetChild(1).gameObject.SetActive(false);
 		txt_Add.SetActive(false);
 		ExitUpgradeDragon();
 	}
