@@ -133,49 +133,49 @@ public class GameManager : Singleton<GameManager> {
         
         switch (name)
         {
-            case ("RedRock"):
+            case ConstGame.Red_Rock:
                 experience += 5;
                 break;
-            case ("YellowPlateu"):
+            case ConstGame.Yellow_Plateu:
                 experience += 10;
                 break;
-            case ("GreenGrove"):
+            case ConstGame.Green_Grove:
                 experience += 10;
                 break;
-            case ("Farm"):
+            case ConstGame.Farm:
                 experience += 15;
                 break;
-            case ("LargeFarm"):
+            case ConstGame.Large_Farm:
                 experience += 15;
                 break;
-            case ("EvolutionTemple"):
+            case ConstGame.Evolution_Temple:
                 experience += 15;
                 break;
-            case ("BreedingDen"):
+            case ConstGame.Breeding_Den:
                 experience += 15;
                 break;
-            case ("Nest"):
+            case ConstGame.Nest:
                 experience += 20;
                 break;
-            case ("DiamondBanner"):
+            case ConstGame.Diamond_Banner:
                 experience += 10;
                 break;
-            case ("FireBanner"):
+            case ConstGame.Fire_Banner:
                 experience += 10;
                 break;
-            case ("ForestBanner"):
+            case ConstGame.Forest_Banner:
                 experience += 10;
                 break;
-            case ("MagicBanner"):
+            case ConstGame.Magic_Banner:
                 experience += 10;
                 break;
-            case ("WaterBanner"):
+            case ConstGame.Water_Banner:
                 experience += 10;
                 break;
-            case ("FlowerBed"):
+            case ConstGame.Flower_Bed:
                 experience += 15;
                 break;
-            case ("LagreFlowerBed"):
+            case ConstGame.LagreFlower_Bed:
                 experience += 15;
                 break;
         }
