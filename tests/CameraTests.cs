@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: the two camera controllers.</summary>
+/// <summary>The two camera controllers.</summary>
 public class CameraTests : Play
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 13: clearing trees, stumps and stones.</summary>
+/// <summary>Clearing trees, stumps and stones.</summary>
 public class ClearingTests : Play
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 to 22: parts called by code rather than by taps.</summary>
+/// <summary>Parts called by code rather than by taps.</summary>
 public class CodeTests : Play
 {
     private static Plan Progress { get { return Find("ProgressPanel").GetComponent<Plan>(); } }

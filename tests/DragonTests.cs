@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 12: the dragon panel (view, feed, level up, sell) and the dragon info.</summary>
+/// <summary>The dragon panel (view, feed, level up, sell) and the dragon info.</summary>
 public class DragonTests : Play
 {
     public DragonTests()

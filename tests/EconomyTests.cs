@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 to 6: level-up and rewards, experience, shop browsing, buying, free grants.</summary>
+/// <summary>Level-up and rewards, experience, shop browsing, buying, free grants.</summary>
 public class EconomyTests : Play
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: select, info, deselect, move and place.</summary>
+/// <summary>Select, info, deselect, move and place.</summary>
 public class MapTests : Play
 {
     [Fact]

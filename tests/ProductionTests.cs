@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9, 10, 11 and 14: food, eggs and dragons, habitat coins, the ground plant.</summary>
+/// <summary>Food, eggs and dragons, habitat coins, the ground plant.</summary>
 public class ProductionTests : Play
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 and 16: quit and save, restart and restore.</summary>
+/// <summary>Quit and save, restart and restore.</summary>
 public class SaveTests : Play
 {
     private void PlayToLevelTwoAndQuit()
